@@ -11,6 +11,11 @@ namespace indivpas
         public byte[] digest;
         public string pass;
 
+        static IndivPas()
+        {
+            CryptoConfig.AddAlgorithm(typeof(SHA224), "SHA224");
+        }
+
         public IndivPas(string site, string user, string passphrase, string salt, string parameter, string length)
         {
             this.set(site, user, passphrase, salt, parameter, length);

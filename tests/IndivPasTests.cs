@@ -58,6 +58,7 @@ namespace indivpas
             Assert.Throws<FormatException>(() => generate(ip, libSet(ip.digit())));
         }
 
+        // パスフレーズはファイルに書かない
         [Fact]
         public void SavesAndLoads()
         {
@@ -67,6 +68,8 @@ namespace indivpas
             var loaded = new IndivPas("", "", "", "", "CAT-", "");
             loaded.load(file);
             File.Delete(file);
+            Assert.Equal("", loaded.passphrase);
+            loaded.passphrase = saved.passphrase;
             Assert.True(loaded == saved);
             loaded.salt = "2";
             Assert.True(loaded != saved);

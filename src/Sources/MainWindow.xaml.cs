@@ -174,7 +174,7 @@ namespace indivpas
             else ha = HashAlgorithm.Create(method);
 
             if (ha == null) {
-                password.Text = pass.Password;
+                password.Text = ip.passphrase;
                 Background = SystemColors.WindowBrush;
                 status.Content = "生成完了";
             } else {

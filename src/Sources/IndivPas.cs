@@ -75,7 +75,7 @@ namespace indivpas
         }
         public string get()
         {
-            return serialize(site, user, "", salt, parameter, length_.ToString());
+            return serialize(site, user, "", salt, parameter, length_);
         }
 
         public static string[] array(string site, string user, string passphrase, string salt, string parameter, string length)

@@ -113,7 +113,7 @@ namespace indivpas
                     }
                 }
 
-                length.Text = value.length_.ToString();
+                length.Text = value.length_;
             }
         }
         private IndivPas original;

@@ -194,10 +194,10 @@ namespace indivpas
                     dc_reader.Close();
                 }
 
-                var iBase = new BigInteger(indivpas.Utility.natualNumber(ip.compute(ha)));
+                var iNum = new BigInteger(indivpas.Utility.natualNumber(ip.compute(ha)));
                 try {
                     password.Text = ip.password(digit_character);
-                    status.Content = "生成完了 (" + iBase.ToString("R") + ")";
+                    status.Content = "生成完了 (" + iNum.ToString("R") + ")";
                 }
                 catch (System.FormatException fex) {
                     status.Content = "エラー (" + fex.ToString() + ")";
